@@ -1,4 +1,3 @@
-using CS_ModBusLib;
 using System;
 
 namespace VA500_ModbusLib

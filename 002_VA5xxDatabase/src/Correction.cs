@@ -80,25 +80,35 @@ namespace VA5xxDatabase
         /// </summary>
         static public float GetRpdCorr(float Qb, float Press_mbar, string CalRef, string Messstr, string CalSystem)
         {
+            float fKorr = Interpolate(_tab, Qb);
+            Console.WriteLine("RPD-Korrektur = " + fKorr.ToString());
+            return(fKorr);
+        }
+
+        /// <summary>
+        /// Interpolates linearly between the two rows of tab around Qb.
+        /// </summary>
+        static float Interpolate(CorrTab[] tab, float Qb)
+        {
             bool bFound = false;
             // Stays NaN only if Qb is NaN, because then no comparison below holds.
             float fKorr = float.NaN;
 
             // Stops one row early since each step reads row i and i + 1.
-            for(int i = 0; i < _tab.Count() - 1; i++)
+            for(int i = 0; i < tab.Count() - 1; i++)
             {
                 // A Qb equal to a row's dfQb matches the first segment it ends, giving the same
                 // value either way.
-                if ((Qb >= _tab[i].dfQb) && (Qb <= _tab[i + 1].dfQb))
+                if ((Qb >= tab[i].dfQb) && (Qb <= tab[i + 1].dfQb))
                 {
-                    double dfDiff1 = _tab[i + 1].dfKorr - _tab[i].dfKorr;
-                    double dfDiff2 = _tab[i + 1].dfQb - _tab[i].dfQb;
+                    double dfDiff1 = tab[i + 1].dfKorr - tab[i].dfKorr;
+                    double dfDiff2 = tab[i + 1].dfQb - tab[i].dfQb;
 
                     double dfDiv = dfDiff1 / dfDiff2;
 
                     // Line through both rows; e.g. Qb 0.2629905, midway between rows 0 and 1,
                     // gives about 0.00885.
-                    double dfOffs = _tab[i].dfKorr - dfDiv * _tab[i].dfQb;
+                    double dfOffs = tab[i].dfKorr - dfDiv * tab[i].dfQb;
                     double dfKorr = dfDiv * Qb + dfOffs;
                    
                     fKorr = (float)dfKorr;
@@ -111,23 +121,23 @@ namespace VA5xxDatabase
             // Outside the table the nearest end value is held, not extrapolated.
             if(!bFound)
             {
-                if (Qb < _tab[0].dfQb)
-                    fKorr = (float)_tab[0].dfKorr;
+                if (Qb < tab[0].dfQb)
+                    fKorr = (float)tab[0].dfKorr;
 
-                if (Qb > _tab[_tab.Count() - 1].dfQb)
-                    fKorr = (float)_tab[_tab.Count() - 1].dfKorr;
+                if (Qb > tab[tab.Count() - 1].dfQb)
+                    fKorr = (float)tab[tab.Count() - 1].dfKorr;
 
             }
-            Console.WriteLine("RPD-Korrektur = " + fKorr.ToString());
             return(fKorr);
         }
 
         /// <summary>
-        /// Always returns 0.0; the venturi table is not read here.
+        /// Interpolates the venturi table as GetRpdCorr does the RPD table; the other arguments do
+        /// not affect the result.
         /// </summary>
         static public double GetVenturiCorr(float Qb, float Press_mbar, string CalRef, string Messstr, string CalSystem)
         {
-            return (0.0);
+            return (Interpolate(_venttab, Qb));
 
         }
     }

@@ -8,11 +8,10 @@ namespace VA5xxDatabase
     using System.Data.Entity.Core.Objects;
     using System.Linq;
 
-    public partial class customgas
+    public partial class customgas1
     {
         /// <summary>
-        /// Returns a customgas1 entity even though the class is customgas; null when the id is
-        /// absent.
+        /// Returns null when the id is absent.
         /// </summary>
         public static customgas1 GetCustomGas(Int64 GasID, DatabaseController ctx)
         {

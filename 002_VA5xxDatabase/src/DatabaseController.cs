@@ -2,7 +2,7 @@ using System;
 using System.Windows;
 using System.Configuration;
 using System.Data.Entity.Infrastructure;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using System.Data.Entity.Validation;
 
 namespace VA5xxDatabase

@@ -9,13 +9,16 @@ namespace VA5xxDatabase
     public partial class test
     {
         /// <summary>
-        /// Always returns true, whatever the individual check fields hold; it is read-only and is
-        /// not set from the database.
+        /// False when any recorded check failed, else true; it is read-only and is not set from
+        /// the database.
         /// </summary>
         public Nullable<bool> TestState
         {
             get
             {
+                foreach (Nullable<bool> check in new[] { Version, Relay, Direction, Display, Button1, Button2, MBus, Ethernet, FlowDir, Pressure })
+                    if (check == false)
+                        return false;
                 return true;
             }
         }
