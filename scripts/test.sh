@@ -1,7 +1,10 @@
 #!/usr/bin/env bash
-# Builds the solution and runs every test; prints "tests: N passed, N failed" at the end.
+# Starts the project's MariaDB server (scripts/db.sh), builds the solution and runs every test;
+# prints "tests: N passed, N failed" at the end and stops the server.
 set -euo pipefail
 cd "$(dirname "$0")/.."
+bash scripts/db.sh start
+trap 'bash scripts/db.sh stop' EXIT
 log=$(mktemp)
 status=0
 dotnet test Backend.slnx 2>&1 | tee "$log" || status=$?

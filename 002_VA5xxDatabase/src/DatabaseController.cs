@@ -186,7 +186,6 @@ namespace VA5xxDatabase
             context.Refresh(RefreshMode.StoreWins, _database.analogoutchannels);
             context.Refresh(RefreshMode.StoreWins, _database.calconditions);
             context.Refresh(RefreshMode.StoreWins, _database.calpnts);
-            context.Refresh(RefreshMode.StoreWins, _database.Configuration);
             context.Refresh(RefreshMode.StoreWins, _database.extremevalues);
             context.Refresh(RefreshMode.StoreWins, _database.extremevalues);
             context.Refresh(RefreshMode.StoreWins, _database.flowcalibrations);

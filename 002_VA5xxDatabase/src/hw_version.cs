@@ -39,12 +39,12 @@ namespace VA5xxDatabase
         }
 
         /// <summary>
-        /// Opens its own DatabaseController and ignores the ctx argument, so the returned entities
-        /// belong to that new context, not the caller's.
+        /// Queries the caller's context, so a returned version can be given to a device saved
+        /// through it.
         /// </summary>
         public static List<hw_version> GetHW_Versions(DatabaseController ctx)
         {
-            var Linq = from vers in new DatabaseController().database.hw_version
+            var Linq = from vers in ctx.database.hw_version
                         select vers;
             return Linq.ToList();
         }
