@@ -1,8 +1,10 @@
 #!/usr/bin/env bash
-# Starts the project's MariaDB server (scripts/db.sh), builds the solution and runs every test;
-# prints "tests: N passed, N failed" at the end and stops the server.
+# Runs the example (scripts/example.sh), then starts the project's MariaDB server (scripts/db.sh),
+# builds the solution and runs every test; prints "tests: N passed, N failed" at the end and stops
+# the server.
 set -euo pipefail
 cd "$(dirname "$0")/.."
+bash scripts/example.sh
 bash scripts/db.sh start
 trap 'bash scripts/db.sh stop' EXIT
 log=$(mktemp)
