@@ -80,6 +80,16 @@ namespace Backend.Tests
                 Assert.Null(va5xx.GetSerial("01262002", ctx));
                 Assert.Equal(number, va5xx.GetAllDevices(ctx).Single().ProductionNumber);
                 Assert.Equal("Lovelace", tester.GetTesters(ctx).Single().LastName);
+
+                // Changes and removals are saved as well.
+                device.Comment = "checked";
+                ctx.database.testers.Remove(tester.GetTesters(ctx).Single());
+                ctx.SaveAll();
+            }
+            using (var ctx = Db.Connect())
+            {
+                Assert.Equal("checked", va5xx.GetDevice(number, ctx).Comment);
+                Assert.Empty(tester.GetTesters(ctx));
             }
         }
 
