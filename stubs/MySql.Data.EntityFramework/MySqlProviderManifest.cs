@@ -31,9 +31,9 @@ namespace MySql.Data.EntityFramework
             switch (storeType.EdmType.Name)
             {
                 case "varchar":
-                    Facet maxLength;
-                    if (storeType.Facets.TryGetValue("MaxLength", false, out maxLength) && !maxLength.IsUnbounded && maxLength.Value != null)
-                        return TypeUsage.CreateStringTypeUsage(edmType, true, false, (int)maxLength.Value);
+                    int? maxLength = MaxLength(storeType);
+                    if (maxLength.HasValue)
+                        return TypeUsage.CreateStringTypeUsage(edmType, true, false, maxLength.Value);
                     return TypeUsage.CreateStringTypeUsage(edmType, true, false);
                 case "text":
                     return TypeUsage.CreateStringTypeUsage(edmType, true, false);
@@ -58,9 +58,9 @@ namespace MySql.Data.EntityFramework
                 case PrimitiveTypeKind.Decimal:
                     return TypeUsage.CreateDecimalTypeUsage(StoreTypeNameToStorePrimitiveType["decimal"], FacetByte(edmType, "Precision", 10), FacetByte(edmType, "Scale", 0));
                 case PrimitiveTypeKind.String:
-                    Facet maxLength;
-                    if (edmType.Facets.TryGetValue("MaxLength", false, out maxLength) && !maxLength.IsUnbounded && maxLength.Value != null && (int)maxLength.Value <= 65535)
-                        return TypeUsage.CreateStringTypeUsage(StoreTypeNameToStorePrimitiveType["varchar"], true, false, (int)maxLength.Value);
+                    int? length = MaxLength(edmType);
+                    if (length <= 65535)
+                        return TypeUsage.CreateStringTypeUsage(StoreTypeNameToStorePrimitiveType["varchar"], true, false, length.Value);
                     return StoreType("text");
                 default:
                     throw new NotSupportedException("No MySQL store type for " + edmType.EdmType.Name + ".");
@@ -70,6 +70,14 @@ namespace MySql.Data.EntityFramework
         TypeUsage StoreType(string name)
         {
             return TypeUsage.CreateDefaultTypeUsage(StoreTypeNameToStorePrimitiveType[name]);
+        }
+
+        static int? MaxLength(TypeUsage type)
+        {
+            Facet facet;
+            if (type.Facets.TryGetValue("MaxLength", false, out facet) && !facet.IsUnbounded && facet.Value != null)
+                return (int)facet.Value;
+            return null;
         }
 
         static byte FacetByte(TypeUsage type, string name, byte defaultValue)

@@ -77,8 +77,7 @@ namespace MySql.Data.EntityFramework
             var entitySet = ((DbScanExpression)tree.Target.Expression).Target;
             var identity = entitySet.ElementType.KeyMembers.Cast<EdmProperty>()
                 .Single(p => p.StoreGeneratedPattern == StoreGeneratedPattern.Identity);
-            return sql + "; SELECT " + Columns(tree.Returning) + " FROM " + table
-                + " WHERE ROW_COUNT() > 0 AND " + Quote(identity.Name) + " = LAST_INSERT_ID()";
+            return sql + Returning(tree.Returning, table, Quote(identity.Name) + " = LAST_INSERT_ID()");
         }
 
         string Update(DbUpdateCommandTree tree)
@@ -90,7 +89,15 @@ namespace MySql.Data.EntityFramework
                 + " WHERE " + where;
             if (tree.Returning == null)
                 return sql;
-            return sql + "; SELECT " + Columns(tree.Returning) + " FROM " + table + " WHERE ROW_COUNT() > 0 AND " + where;
+            return sql + Returning(tree.Returning, table, where);
+        }
+
+        /// <summary>
+        /// Reads back the store-generated values of the row just written, if one was written.
+        /// </summary>
+        string Returning(DbExpression returning, string table, string where)
+        {
+            return "; SELECT " + Columns(returning) + " FROM " + table + " WHERE ROW_COUNT() > 0 AND " + where;
         }
 
         #endregion
