@@ -204,9 +204,9 @@ namespace VA5xxDatabase
                         }
                     } while (nextSN >= 1000);
 
-                    // A result of 999 restarts the counter at 1.
+                    // A result of 999 starts the search below for the first unused counter.
                     if(nextSN == 999)
-                      nextSN = 1;
+                      nextSN = 0;
                 }
 
              // When the counter has wrapped to 0, searches upward from 001 for the first counter

@@ -170,6 +170,21 @@ namespace Backend.Tests
         }
 
         [Fact]
+        public void AfterCounter998TheFirstUnusedCounterIsTaken()
+        {
+            Assert.Equal(Week + Year + "3002", Next(78219975, Week + Year + "3001", Week + Year + "3998"));
+            using (var ctx = Db.Connect())
+            {
+                ctx.database.vd5x0.Add(new vd5x0 { SerialNo = Week + Year + "9001", ProductionDate = new DateTime(2026, 1, 2) });
+                ctx.database.vd5x0.Add(new vd5x0 { SerialNo = Week + Year + "9998", ProductionDate = new DateTime(2026, 1, 2) });
+                ctx.SaveAll();
+                var vd = new vd5x0();
+                vd.SetSerialNum(ctx);
+                Assert.Equal(Week + Year + "9002", vd.SerialNo);
+            }
+        }
+
+        [Fact]
         public void ExistingSerialIsKeptAndVd5x0UsesTypeNine()
         {
             using (var ctx = Db.Connect())
