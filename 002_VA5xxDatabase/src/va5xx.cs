@@ -249,8 +249,9 @@ namespace VA5xxDatabase
         }
 
         /// <summary>
-        /// Partner serials are plain integers counted per signature and starting above 1000. With
-        /// no earlier entry the result is "1001".
+        /// Partner serials are plain integers counted per signature and starting above 1000, ordered
+        /// by length first so that five digits rank above four. With no earlier entry the result is
+        /// "1001".
         /// </summary>
         private string getNextSerialEvrato(uint u32CodeSig,DatabaseController ctx)
         {
@@ -263,7 +264,7 @@ namespace VA5xxDatabase
                 var SN_list = (from evrato in ctx.database.va5xx
                                where (evrato.SerialNo_OEM != null && evrato.SerialNo_OEM != String.Empty && (evrato.CodeSignature == u32CodeSig 
                                || evrato.CodeSignature == CODE_SIG_KM_FA_P_OLD))//include old calc
-                               orderby evrato.SerialNo_OEM descending
+                               orderby evrato.SerialNo_OEM.Length descending, evrato.SerialNo_OEM descending
                                select evrato);
                 v = SN_list.FirstOrDefault();
 
@@ -272,7 +273,7 @@ namespace VA5xxDatabase
             {
                 var SN_list = (from evrato in ctx.database.va5xx
                                where (evrato.SerialNo_OEM != null && evrato.SerialNo_OEM != String.Empty && evrato.CodeSignature == u32CodeSig)
-                               orderby evrato.SerialNo_OEM descending
+                               orderby evrato.SerialNo_OEM.Length descending, evrato.SerialNo_OEM descending
                                select evrato);
                 v = SN_list.FirstOrDefault();
 

@@ -219,6 +219,13 @@ namespace Backend.Tests
                 var second = Records.Device(ctx, 44443343, null);
                 second.SetSerialNumEvrato(ctx, 44443343);
                 Assert.Equal("1002", second.SerialNo_OEM);
+                // Five-digit partner serials count above four-digit ones.
+                Records.Device(ctx, 44443343, null).SerialNo_OEM = "9999";
+                Records.Device(ctx, 44443343, null).SerialNo_OEM = "10000";
+                ctx.SaveAll();
+                var third = Records.Device(ctx, 44443343, null);
+                third.SetSerialNumEvrato(ctx, 44443343);
+                Assert.Equal("10001", third.SerialNo_OEM);
 
                 // The old pressure signature's numbers continue under the new one.
                 Records.Device(ctx, 122664428, null).SerialNo_OEM = "1005";
