@@ -132,12 +132,12 @@ namespace VA5xxDatabase
             return (TestSettingsIntern(connectionString));
         }
         /// <summary>
-        /// Exceptions from Exists propagate to the caller; the created context is not disposed
-        /// here.
+        /// Exceptions from Exists propagate to the caller; the created context is disposed either
+        /// way.
         /// </summary>
         private static bool TestSettingsIntern(String connectionString)
         {
-            VA5xxEntities newDatabase = new VA5xxEntities(connectionString);
+            using VA5xxEntities newDatabase = new VA5xxEntities(connectionString);
 
             bool returnVal = false;
             if (newDatabase.Database.Exists())
