@@ -3,7 +3,7 @@
 #   bash scripts/db.sh start   installs MariaDB from Debian's packages when it is missing, starts a
 #                              server on 127.0.0.1:$VA5XX_DB_PORT with its data in $VA5XX_DB_DIR, and
 #                              (re)creates the database, the user (and ${user}_nopw, without a
-#                              password) and the schema of 002_VA5xxDatabase
+#                              password) and the schema of VA5xxDatabase
 #   bash scripts/db.sh stop    stops that server; a server this script did not start is never touched
 # Settings (environment): VA5XX_DB_PORT (3307), VA5XX_DB_DIR (.db in the checkout),
 # VA5XX_DB_NAME (va5xx), VA5XX_DB_USER (va5xx), VA5XX_DB_PASSWORD (va5xx).
@@ -46,7 +46,7 @@ GRANT ALL ON \`$name\`.* TO '$user'@'127.0.0.1';
 CREATE USER IF NOT EXISTS '${user}_nopw'@'127.0.0.1';
 GRANT ALL ON \`$name\`.* TO '${user}_nopw'@'127.0.0.1';
 SQL
-  mariadb --no-defaults --socket="$sock" -uroot "$name" <"$root/002_VA5xxDatabase/sql/schema.sql"
+  mariadb --no-defaults --socket="$sock" -uroot "$name" <"$root/VA5xxDatabase/sql/schema.sql"
   echo "MariaDB on 127.0.0.1:$port, database $name, user $user"
 }
 
