@@ -25,7 +25,7 @@ namespace VA5xxDatabase
         public DatabaseController()
         {
             if (connectionString == null)
-                throw new DatabaseInitException("");
+                throw new DatabaseInitException(DatabaseInitException.strNotInit);
 
             InitDatabase(connectionString);
         }
@@ -59,7 +59,7 @@ namespace VA5xxDatabase
 
                 //test if database Connection is valid
                 if (!TestConnection())
-                    throw new DatabaseInitException("");
+                    throw new DatabaseInitException(DatabaseInitException.strConnectionNotPossible);
             }
             catch (Exception dex)
             {
@@ -75,7 +75,7 @@ namespace VA5xxDatabase
 
                 //test if database Connection is valid
                 if (!TestConnection())
-                    throw new DatabaseInitException("");
+                    throw new DatabaseInitException(DatabaseInitException.strConnectionNotPossible);
             }
             catch (Exception dex)
             {
