@@ -66,12 +66,12 @@ namespace VA5xxDatabase
                 throw new DatabaseInitException("Can`t open DataBase Connection\n\nServer: " + server + "\nDataBaseName: " + databaseName, dex);
             }
         }
-        private void InitDatabase(String conSring)
+        private void InitDatabase(String conString)
         {
             try
             {
                 if (_database == null)
-                    _database = new VA5xxEntities(conSring);
+                    _database = new VA5xxEntities(conString);
 
                 //test if database Connection is valid
                 if (!TestConnection())
@@ -139,28 +139,21 @@ namespace VA5xxDatabase
         {
             using VA5xxEntities newDatabase = new VA5xxEntities(connectionString);
 
-            bool returnVal = false;
-            if (newDatabase.Database.Exists())
-                returnVal = true;
-
-            return returnVal;
+            return newDatabase.Database.Exists();
         }
         /// <summary>
         /// Returns false instead of throwing when the server cannot be reached.
         /// </summary>
         public bool TestConnection()
         {
-            bool returnVal = false;
             try
             {
-                if (_database.Database.Exists())
-                    returnVal = true;
+                return _database.Database.Exists();
             }
             catch
             {
-                returnVal = false;
+                return false;
             }
-            return returnVal;
         }
         /// <summary>
         /// Marks pending changes as accepted, then overwrites tracked device rows with stored
