@@ -78,13 +78,13 @@ namespace VA5xxDatabase
         public static List<va5xx> GetAllDevices(DatabaseController ctx)
         {
             var obj = from dev in ctx.database.va5xx select dev;
-            return obj.ToList(); ;
+            return obj.ToList();
         }
 
         public static List<devicedata> GetDevices(DatabaseController ctx)
         {
             var obj = from dev in ctx.database.devicedatas select dev;
-            return obj.ToList(); ;
+            return obj.ToList();
         }
 
         /// <summary>

@@ -21,7 +21,7 @@ namespace VA5xxDatabase
         public static List<vd5x0> GetAllDevices(DatabaseController ctx)
         {
             var obj = from dev in ctx.database.vd5x0 select dev;
-            return obj.ToList(); ;
+            return obj.ToList();
         }
 
         public static vd5x0 GetSerial(string SerialNumber, DatabaseController ctx)
