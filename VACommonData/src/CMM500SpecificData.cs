@@ -300,9 +300,9 @@ namespace VA_Common.Data
                 Newtonsoft.Json.Linq.JObject o2 = (Newtonsoft.Json.Linq.JObject)Newtonsoft.Json.Linq.JToken.ReadFrom(reader);
 
             //header serial  
-                this.SerialNumber = (System.UInt32)o2["header"]["serialNumber"].ToObject<uint>();     
+                this.SerialNumber = o2["header"]["serialNumber"].ToObject<uint>();     
             //header electricSupply  
-                this.ElectricSupply = (float)o2["header"]["electricSupply"]["magnitude"].ToObject<float>(); 
+                this.ElectricSupply = o2["header"]["electricSupply"]["magnitude"].ToObject<float>(); 
 
             //pressure  
                 Newtonsoft.Json.Linq.JToken o3_1 = o2["compensationMethods"]["mathematicalModels"]["MM0338"]["parts"]["pressure"]["coefficients"];
