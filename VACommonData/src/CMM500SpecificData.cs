@@ -297,38 +297,38 @@ namespace VA_Common.Data
                 // Makes number parsing independent of the machine culture, so a decimal point is
                 // never read as a comma.
                 reader.Culture = new System.Globalization.CultureInfo("en-US");
-                Newtonsoft.Json.Linq.JObject o2 = (Newtonsoft.Json.Linq.JObject)Newtonsoft.Json.Linq.JToken.ReadFrom(reader);
+                Newtonsoft.Json.Linq.JObject root = (Newtonsoft.Json.Linq.JObject)Newtonsoft.Json.Linq.JToken.ReadFrom(reader);
 
             //header serial  
-                this.SerialNumber = o2["header"]["serialNumber"].ToObject<uint>();     
+                this.SerialNumber = root["header"]["serialNumber"].ToObject<uint>();     
             //header electricSupply  
-                this.ElectricSupply = o2["header"]["electricSupply"]["magnitude"].ToObject<float>(); 
+                this.ElectricSupply = root["header"]["electricSupply"]["magnitude"].ToObject<float>(); 
 
             //pressure  
-                Newtonsoft.Json.Linq.JToken o3_1 = o2["compensationMethods"]["mathematicalModels"]["MM0338"]["parts"]["pressure"]["coefficients"];
+                Newtonsoft.Json.Linq.JToken pressureRows = root["compensationMethods"]["mathematicalModels"]["MM0338"]["parts"]["pressure"]["coefficients"];
             //temperature  
-                Newtonsoft.Json.Linq.JToken o3_2 = o2["compensationMethods"]["mathematicalModels"]["MM0338"]["parts"]["temperature"]["coefficients"];
+                Newtonsoft.Json.Linq.JToken temperatureRows = root["compensationMethods"]["mathematicalModels"]["MM0338"]["parts"]["temperature"]["coefficients"];
             //linePressureDependency  
-                Newtonsoft.Json.Linq.JToken o3_3 = o2["compensationMethods"]["mathematicalModels"]["MM0338"]["parts"]["linePressureDependency"]["coefficients"];
+                Newtonsoft.Json.Linq.JToken linePressureRows = root["compensationMethods"]["mathematicalModels"]["MM0338"]["parts"]["linePressureDependency"]["coefficients"];
 
                 // Each coefficients array must have at least as many rows as the list, and each
                 // row at least 4 values. Extra rows are ignored.
                 int index = 0;
                 foreach (var item in this._PressureCoefficients)
                 {
-                    item.C0 = o3_1[index][0].ToObject<float>();
-                    item.C1 = o3_1[index][1].ToObject<float>();
-                    item.C2 = o3_1[index][2].ToObject<float>();
-                    item.C3 = o3_1[index][3].ToObject<float>();
+                    item.C0 = pressureRows[index][0].ToObject<float>();
+                    item.C1 = pressureRows[index][1].ToObject<float>();
+                    item.C2 = pressureRows[index][2].ToObject<float>();
+                    item.C3 = pressureRows[index][3].ToObject<float>();
                     index++;
                 }
                 index = 0;
                 foreach (var item in this._TemperatureCoefficients)
                 {
-                    item.C0 = o3_2[index][0].ToObject<float>();
-                    item.C1 = o3_2[index][1].ToObject<float>();
-                    item.C2 = o3_2[index][2].ToObject<float>();
-                    item.C3 = o3_2[index][3].ToObject<float>();
+                    item.C0 = temperatureRows[index][0].ToObject<float>();
+                    item.C1 = temperatureRows[index][1].ToObject<float>();
+                    item.C2 = temperatureRows[index][2].ToObject<float>();
+                    item.C3 = temperatureRows[index][3].ToObject<float>();
                     index++;
                 }
                 index = 0;
@@ -336,8 +336,8 @@ namespace VA_Common.Data
                 // C1 = row index + 1. With one item, that means rows 0 and 1.
                 foreach (var item in this.LinePressureCoefficients)
                 {
-                    item.C0 = o3_3[index][0].ToObject<float>();
-                    item.C1 = o3_3[index + 1][0].ToObject<float>();
+                    item.C0 = linePressureRows[index][0].ToObject<float>();
+                    item.C1 = linePressureRows[index + 1][0].ToObject<float>();
                     index++;
                 }
             }
